@@ -1,0 +1,4 @@
+namespace agTweener
+{
+    public delegate void TweenEvent(object[] args);
+}
