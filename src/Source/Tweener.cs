@@ -100,7 +100,7 @@ namespace agTweener
 
         private static void Tick(object sender, EventArgs e)
         {
-            _tweenlist.ForEach((t) => t.HandleTick(tickInterval));
+            new List<TweenListItem>(_tweenlist).ForEach((t) => t.HandleTick(tickInterval));
             timer.Begin();
         }
     }
