@@ -111,13 +111,16 @@ namespace agTweener
                     if (((TransformGroup)target.RenderTransform).Children[i].GetType().Name == transformName) { return (((TransformGroup)target.RenderTransform).Children[i]); }
                 }
             }
+            if ((target.RenderTransform != null) && (target.RenderTransform.GetType().Name == transformName)) { return target.RenderTransform; }
             return null;
         }
 
         internal TransformGroup FindTransformGroup(FrameworkElement target)
         {
             if (target.RenderTransform is TransformGroup) { return (TransformGroup)target.RenderTransform; }
-            return new TransformGroup();
+            TransformGroup transformGroup = new TransformGroup();
+            if ((target.RenderTransform != null) && (target.RenderTransform != Transform.Identity)) { transformGroup.Children.Add(target.RenderTransform); }
+            return transformGroup;
         }
     }
 }
