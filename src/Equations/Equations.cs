@@ -362,7 +362,7 @@ namespace agTweener
             double b = args[1];
             double c = args[2];
             double d = args[3];
-            double s = args.Length < 5 ? 0 * 0 : args[4];
+            double s = args.Length < 5 ? 0 : args[4];
             if (s == 0) s = 1.70158;
             return c * (t /= d) * t * ((s + 1) * t - s) + b;
         }
