@@ -38,21 +38,21 @@ namespace agTweener
                 LeftProperty = (double)target.GetValue(Canvas.LeftProperty);
                 TopProperty = (double)target.GetValue(Canvas.TopProperty);
 
-                Width = (double)target.Width;
-                Height = (double)target.Height;
+                Width = target.Width;
+                Height = target.Height;
 
-                X = (InitElementTranslate(target)).X;
-                Y = (InitElementTranslate(target)).Y;
+                X = InitElementTranslate(target).X;
+                Y = InitElementTranslate(target).Y;
 
-                ScaleX = (InitElementScale(target)).ScaleX;
-                ScaleY = (InitElementScale(target)).ScaleY;
+                ScaleX = InitElementScale(target).ScaleX;
+                ScaleY = InitElementScale(target).ScaleY;
 
-                SkewAngleX = (InitElementSkew(target)).AngleX;
-                SkewAngleY = (InitElementSkew(target)).AngleY;
+                SkewAngleX = InitElementSkew(target).AngleX;
+                SkewAngleY = InitElementSkew(target).AngleY;
 
-                RotateAngle = (InitElementRotate(target)).Angle;
+                RotateAngle = InitElementRotate(target).Angle;
 
-                Opacity = (double)target.Opacity;
+                Opacity = target.Opacity;
                 ZIndex = (int)target.GetValue(Canvas.ZIndexProperty);
 
             }
